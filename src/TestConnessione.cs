@@ -139,11 +139,11 @@ public class TestConnessione : MonoBehaviour
 			// Any other status keeps polling as well.
 			Testo.text = "NO CONNECTIONS";
 		}
-		// Only results that set useNat hide the splash; a final result without NAT, including
-		// PublicIPIsConnectable, opens the connection window.
+		// A working connection, through NAT or a directly connectable public address, hides the
+		// splash; a failed test (Error) opens the connection window.
 		if (doneTesting)
 		{
-			if (useNat)
+			if (useNat || risultato == ConnectionTesterStatus.PublicIPIsConnectable)
 			{
 				Splash.SetActive(false);
 			}
