@@ -97,6 +97,7 @@ public class Core2 : MonoBehaviour {
 				Vincita.gameObject.SetActive(true);
 				Bottone.gameObject.SetActive(true);
 				BottoneTesto.text = "PLAY";
+				Bottone.tag = "Start";
 				Play = false;
 				Go=false;
 			//出现卡牌，开始下注，显示
@@ -117,6 +118,7 @@ public class Core2 : MonoBehaviour {
 				Vincita.gameObject.SetActive(false);
 				Bottone.gameObject.SetActive(true);
 				BottoneTesto.text = "CONTINUE";
+				Bottone.tag = "Change";
 			//点击continue到进入Go，初始化设置
 			}else if(Go==true){
 				// i follows t, so NumeroCartaSel must not be longer than CartePlayer.
@@ -282,6 +284,7 @@ public class Core2 : MonoBehaviour {
 							TotCoins -= MoltiplicatorePuntate;
 							PuntataTot.text = Puntata.ToString();
 							Totale.text = TotCoins.ToString();							
+							Bottone.tag = "Continue";
 						}else{
 							Vincita.gameObject.SetActive(true);
 							Vincita.color = Color.red;
