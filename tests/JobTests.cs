@@ -190,7 +190,7 @@ public class JobTests
 		else if (result[0] == "THE")
 			Assert.Equal(49 - int.Parse(result[3]), coins);
 		else
-			Assert.Equal(new[] { "EQUAL" }, result);
+			Assert.Equal(new[] { "EQUAL", "49" }, new[] { Text("Vincita"), Text("Totale") });
 		Assert.Equal(coins, PlayerPrefs.GetInt("Player Score"));
 		Run("tap Bottone");
 		Assert.Equal("PLAY", Text("BottoneTesto"));
