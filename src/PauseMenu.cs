@@ -162,8 +162,9 @@ public class PauseMenu : MonoBehaviour
 	//Quando i'applicazione viene messa in pausa
 	public virtual void  OnApplicationPause (bool pauseStatus)
 	{
-	    // Only the flag follows the system pause; timeScale and volume are left as they are.
-	    pauseEnabled = pauseStatus;
+	    // The flag follows the system pause; a pause the player made (time stopped, sound off)
+	    // stays on when the app returns, so its menu shows again.
+	    pauseEnabled = pauseStatus || Time.timeScale == 0;
 	}
 	
 	/// <summary>

@@ -301,7 +301,9 @@ public class JobTests
 		Assert.Contains("[RESUME]\n[START MENU]\n[QUIT]", screen);
 		Assert.Equal(0, AudioListener.volume);
 		float paused = Time.time;
-		Run("wait 1", "tap Bottone");
+		// The app goes to the background and returns: the player's pause stays, with its menu.
+		Run("pause", "resume", "wait 1", "tap Bottone");
+		Assert.Contains("[RESUME]", screen);
 		Assert.Equal(paused, Time.time);
 		Assert.Equal("PLAY", Text("BottoneTesto"));
 		Run("click RESUME", "wait 0.1");
