@@ -288,7 +288,7 @@ public class Core2 : MonoBehaviour {
 						}else{
 							Vincita.gameObject.SetActive(true);
 							Vincita.color = Color.red;
-							if(TotMenoPunta<=0)
+							if(TotMenoPunta<0)
 								Vincita.text="!BET NOT ALLOWED YOU HAVE ONLY"+TotCoins;
 							else if(Errore == 4 && Tot>=PuntataMax4)
 								Vincita.text="!WHIT 4 EQUAL MAX BAT "+PuntataMax4 +" COINS";
