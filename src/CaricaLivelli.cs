@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class CaricaLivelli : MonoBehaviour
@@ -28,7 +26,7 @@ public class CaricaLivelli : MonoBehaviour
 		TotInizio = PlayerPrefs.GetInt("Player Score");
 		// The saved score counts as a save only when it is nonzero, differs from PuntiPartenza and
 		// is at most 1000000; GetInt returns 0 when the key is missing.
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(TotInizio, null) && TotInizio != PuntiPartenza && TotInizio != 0 && TotInizio <= 1000000)
+		if (TotInizio != PuntiPartenza && TotInizio != 0 && TotInizio <= 1000000)
 			BottoneContinue.gameObject.SetActive(true);
 		Msg2 = false;
 		// Integer division: an 800x600 screen gives destra 40, larghezza 720, sopra 120 and
@@ -57,7 +55,7 @@ public class CaricaLivelli : MonoBehaviour
 					effetti.Play();
 					// When a save exists, ask before overwriting; otherwise reset the score to
 					// PuntiPartenza and go to level selection.
-					if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(TotInizio, null) && TotInizio != PuntiPartenza && TotInizio != 0 && TotInizio <= 1000000)
+					if (TotInizio != PuntiPartenza && TotInizio != 0 && TotInizio <= 1000000)
 					{
 						Msg2 = true;
 					}

@@ -273,18 +273,6 @@ namespace UnityEngine
 	}
 }
 
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		// Value equality, where null equals only null.
-		public static bool EqualityOperator(object lhs, object rhs)
-		{
-			return Equals(lhs, rhs);
-		}
-	}
-}
-
 namespace UnityScript.Lang
 {
 	// A growable list.
