@@ -25,21 +25,17 @@ public class CaricaGioco : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		Touch ua;
-		int i = 0;
-		Touch[] items = UnityEngine.Input.touches;
-		for (; i < items.Length; i++)
+		foreach (Touch ua in Input.touches)
 		{
-			ua = items[i];
 			// Press latches after one Stationary touch, so a held finger fires once; any touch
 			// reaching Ended re-arms it.
 			if (ua.phase == TouchPhase.Stationary && !Press && test.HitTest(ua.position))
 			{
 				Press = true;
-				string madeItem = test.HitTest(ua.position).name;
+				string pressed = test.HitTest(ua.position).name;
 				// A button whose texture name does not match its level plays WrongButton and loads
 				// nothing.
-				if (madeItem == BottoneLivello[0].name)
+				if (pressed == BottoneLivello[0].name)
 				{
 					if (BottoneLivello[0].texture.name == "L1")
 					{
@@ -53,7 +49,7 @@ public class CaricaGioco : MonoBehaviour
 						effetti.Play();
 					}
 				}
-				else if (madeItem == BottoneLivello[1].name)
+				else if (pressed == BottoneLivello[1].name)
 				{
 					if (BottoneLivello[1].texture.name == "L2")
 					{
@@ -67,7 +63,7 @@ public class CaricaGioco : MonoBehaviour
 						effetti.Play();
 					}
 				}
-				else if (madeItem == BottoneLivello[2].name)
+				else if (pressed == BottoneLivello[2].name)
 				{
 					if (BottoneLivello[2].texture.name == "L3")
 					{

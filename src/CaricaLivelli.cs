@@ -39,17 +39,13 @@ public class CaricaLivelli : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		Touch ua;
-		int i = 0;
-		Touch[] items = UnityEngine.Input.touches;
-		for (; i < items.Length; i++)
+		foreach (Touch ua in Input.touches)
 		{
-			ua = items[i];
 			if (ua.phase == TouchPhase.Stationary && !Press && test.HitTest(ua.position))
 			{
 				Press = true;
-				string madeItem = test.HitTest(ua.position).name;
-				if (madeItem == BottoneNew.name)
+				string pressed = test.HitTest(ua.position).name;
+				if (pressed == BottoneNew.name)
 				{
 					effetti.clip = PressButton;
 					effetti.Play();
@@ -65,14 +61,14 @@ public class CaricaLivelli : MonoBehaviour
 						Application.LoadLevel("Livelli");
 					}
 				}
-				else if (madeItem == BottoneContinue.name)
+				else if (pressed == BottoneContinue.name)
 				{
 					effetti.clip = PressButton;
 					effetti.Play();
 					string caricaScena = PlayerPrefs.GetString("Scena", "scena");
 					Application.LoadLevel(caricaScena);
 				}
-				else if (madeItem == BottoneIstruzioni.name)
+				else if (pressed == BottoneIstruzioni.name)
 				{
 					effetti.clip = PressButton;
 					effetti.Play();

@@ -15,12 +15,8 @@ public class Core : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		Touch ua;
-		int i = 0;
-		Touch[] items = UnityEngine.Input.touches;
-		for (; i < items.Length; i++)
+		foreach (Touch ua in Input.touches)
 		{
-			ua = items[i];
 			// Rotation happens only when no pause, menu or message flag is set, and it runs once
 			// per touch.
 			if (!MenuScript.pauseEnabled && !MenuScript.MenuCol && !MenuScript.Msg2)
