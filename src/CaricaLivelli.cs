@@ -86,7 +86,7 @@ public class CaricaLivelli : MonoBehaviour
 		{
 			GUI.skin.window.font = carattereUsato;
 			Rect rect = new Rect(destra, sopra * 2, larghezza, altezza);
-			rect = GUILayout.Window(0, rect, DoMyWindow2, "THERE IS ALREADY A SAVED GAME DO YOU WANT CREATE A NEW GAME ?", new GUILayoutOption[]{});
+			rect = GUILayout.Window(0, rect, DoMyWindow2, "THERE IS ALREADY A SAVED GAME DO YOU WANT CREATE A NEW GAME ?");
 		}
 	}
 	
@@ -95,12 +95,12 @@ public class CaricaLivelli : MonoBehaviour
 		// Bottoni is hidden on every GUI pass while the dialog is open, and only RETURN shows it
 		// again.
 		Bottoni.SetActive(false);
-		if (GUILayout.Button("CREATE NEW", new GUILayoutOption[]{GUILayout.Width(larghezza), GUILayout.Height(altezza)}))
+		if (GUILayout.Button("CREATE NEW", GUILayout.Width(larghezza), GUILayout.Height(altezza)))
 		{
 			PlayerPrefs.SetInt("Player Score", PuntiPartenza);
 			Application.LoadLevel("Livelli");
 		}
-		if (GUILayout.Button("RETURN", new GUILayoutOption[]{GUILayout.Width(larghezza), GUILayout.Height(altezza)}))
+		if (GUILayout.Button("RETURN", GUILayout.Width(larghezza), GUILayout.Height(altezza)))
 		{
 			Bottoni.SetActive(true);
 			Msg2 = false;

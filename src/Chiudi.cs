@@ -24,12 +24,12 @@ public class Chiudi : MonoBehaviour
 	{
 		GUI.skin.window.font = carattereUsato;
 		// Escape only opens the dialog, and it stays open until CANCEL clears Msg2.
-		if (UnityEngine.Input.GetKey(KeyCode.Escape))
+		if (Input.GetKey(KeyCode.Escape))
 			Msg2 = true;
 		if (Msg2)
 		{
 			Rect rect = new Rect(destra, sopra * 2, larghezza, altezza);
-			rect = GUILayout.Window(0, rect, DoMyWindow2, "QUIT THE GAME?", new GUILayoutOption[]{});
+			rect = GUILayout.Window(0, rect, DoMyWindow2, "QUIT THE GAME?");
 		}
 	}
 	
@@ -37,9 +37,9 @@ public class Chiudi : MonoBehaviour
 	{
 		// The menu buttons stay hidden while the quit dialog is shown.
 		Bottoni.SetActive(false);
-		if (GUILayout.Button("QUIT", new GUILayoutOption[]{GUILayout.Width(larghezza), GUILayout.Height(altezza)}))
+		if (GUILayout.Button("QUIT", GUILayout.Width(larghezza), GUILayout.Height(altezza)))
 			Application.Quit();
-		if (GUILayout.Button("CANCEL", new GUILayoutOption[]{GUILayout.Width(larghezza), GUILayout.Height(altezza)}))
+		if (GUILayout.Button("CANCEL", GUILayout.Width(larghezza), GUILayout.Height(altezza)))
 		{
 			Bottoni.SetActive(true);
 			Msg2 = false;
