@@ -26,7 +26,7 @@ public class CaricaScena : MonoBehaviour
 	{
 		// All checks are strict and run every frame. With Cambio 2 this gives the logo until +2 s,
 		// icoTex until +4 s, then tavoloTex and Loading, and the Start scene after +5 s.
-		if (!(Time.time <= nextFire))
+		if (Time.time > nextFire)
 		{
 			Logo.SetActive(false);
 			Tavolo.SetActive(true);
@@ -34,12 +34,12 @@ public class CaricaScena : MonoBehaviour
 		}
 		// This block must follow the first so tavoloTex overwrites icoTex once both conditions
 		// hold.
-		if (!(Time.time <= nextFire + Cambio))
+		if (Time.time > nextFire + Cambio)
 		{
 			Tavolo.renderer.material.mainTexture = tavoloTex;
 			Loading.SetActive(true);
 		}
-		if (!(Time.time <= nextFire + Cambio + 1))
+		if (Time.time > nextFire + Cambio + 1)
 			Application.LoadLevel("Start");
 	}
 	
