@@ -24,10 +24,10 @@ public class Core : MonoBehaviour
 				transform.eulerAngles = Vector3.zero;
 				// Range(0, 4) gives 0 to 3, so each turn is 0, 90, 180 or 270 degrees.
 				int numero = UnityEngine.Random.Range(0, 4);
-				numero = (int)(Mathf.Round(numero) * 90);
+				numero = numero * 90;
 				transform.Rotate(Vector3.up, numero);
 				numero = UnityEngine.Random.Range(0, 4);
-				numero = (int)(Mathf.Round(numero) * 90);
+				numero = numero * 90;
 				transform.Rotate(Vector3.forward, numero);
 			}
 		}

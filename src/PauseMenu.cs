@@ -41,7 +41,7 @@ public class PauseMenu : MonoBehaviour
 		destra = Screen.width/20;
     	// Leaves a margin of a twentieth of the width on each side; integer division, so 1920 px
     	// gives destra 96 and larghezza 1728.
-    	larghezza = Screen.width - (((Screen.width/20)*2));
+    	larghezza = Screen.width - Screen.width/20*2;
 
     	// On a 1080 px screen, sopra is 216 and altezza is 154 (integer division); buttons stack
     	// at multiples of sopra.
@@ -122,7 +122,7 @@ public class PauseMenu : MonoBehaviour
        
         GUI.skin.button.font = pauseMenuFont;
         // Button text is a twentieth of the screen height, so 1080 px gives 54.
-        GUI.skin.button.fontSize = (int)((Screen.height/20));
+        GUI.skin.button.fontSize = Screen.height/20;
          
         if (pauseEnabled == true)
         {

@@ -20,10 +20,10 @@ public class Ridimensiona : MonoBehaviour
 	    
 		// transform.position returns a copy, so each change is written back.
 		Vector3 posizione = transform.position;
-		posizione.x = (x/1);
+		posizione.x = x;
 		transform.position = posizione;
 		posizione = transform.position;
-		posizione.y = (y/1);
+		posizione.y = y;
 		transform.position = posizione;
 		
 		// Scale uses the same truncated percent-of-percent as position.

@@ -35,7 +35,7 @@ public class TestConnessione : MonoBehaviour
 	{
 		//Per il messagge Quit
 		destra = Screen.width/20;
-    	larghezza = Screen.width - (((Screen.width/20)*2));
+    	larghezza = Screen.width - Screen.width/20*2;
 
     	sopra = Screen.height/5;
     	altezza = Screen.height/7;
@@ -128,7 +128,7 @@ public class TestConnessione : MonoBehaviour
 			useNat = true;
 			doneTesting = true;
 		}
-		else if (((risultato == ConnectionTesterStatus.NATpunchthroughFullCone) || (risultato == ConnectionTesterStatus.NATpunchthroughAddressRestrictedCone)))
+		else if (risultato == ConnectionTesterStatus.NATpunchthroughFullCone || risultato == ConnectionTesterStatus.NATpunchthroughAddressRestrictedCone)
 		{
 			Testo.text = "TRY CONNECTION...";
 			useNat = true;

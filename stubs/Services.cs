@@ -58,14 +58,6 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Mathf
-	{
-		public static float Round(float f)
-		{
-			return (float)Math.Round(f);
-		}
-	}
-
 	public static class Debug
 	{
 		public static void Log(object message)
