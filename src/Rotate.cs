@@ -1,7 +1,8 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class Rotate : UnityEngine.MonoBehaviour
+public class Rotate : MonoBehaviour
 {	
 	public Rotate()
 	{
@@ -13,17 +14,17 @@ public class Rotate : UnityEngine.MonoBehaviour
 	{
 		// Turns the duration into an absolute time: starting at 2 s with 3 gives 5, and the scene
 		// loads once time passes 5.2 s.
-		TempoScena = UnityEngine.Time.time + TempoScena;
+		TempoScena = Time.time + TempoScena;
 	}
 	
 	public virtual void Update()
 	{
 		// rotazione is degrees per second about the up axis, independent of frame rate.
-		transform.Rotate(UnityEngine.Vector3.up * UnityEngine.Time.deltaTime * rotazione);
+		transform.Rotate(Vector3.up * Time.deltaTime * rotazione);
 		
-		if(UnityEngine.Time.time > TempoScena+0.2f)
+		if(Time.time > TempoScena+0.2f)
 		{
-			UnityEngine.Application.LoadLevel(ScenaDaCaricare);
+			Application.LoadLevel(ScenaDaCaricare);
 		}
 			
 	}
