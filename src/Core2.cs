@@ -427,40 +427,28 @@ public class Core2 : MonoBehaviour {
 			Uguali++;
 		if(Uguali2>=1)
 			Uguali2++;
-		// Riga is always true, so each r == t test only checks t. Payouts are: pair 2x, two pair
-		// 4x, three 6x, full 8x, four 10x, five 20x. t1 and t2 leave out the mixed cases so that
-		// two pair and full fall through to t5 and t6.
+		// Riga is always true, so each Riga == test only checks its condition. Payouts are: pair 2x,
+		// two pair 4x, three 6x, full 8x, four 10x, five 20x. The pair and three tests leave out the
+		// mixed cases so that two pair and full fall through to the last two tests.
 		if(Uguali>=1 || Uguali2>=1){		
-			var r1 = Riga;		
-			var t1 = (Uguali==2 && Uguali2!=2 && Uguali2!=3) || (Uguali2==2 && Uguali!=2 && Uguali!=3);
-			if(r1 == t1){
+			if(Riga == ((Uguali==2 && Uguali2!=2 && Uguali2!=3) || (Uguali2==2 && Uguali!=2 && Uguali!=3))){
 				Guad = Puntata*2;
 			}else{
-				var r2 = Riga;		
-				var t2 = (Uguali==3 && Uguali2!=2) || (Uguali2==3 && Uguali!=2);
-				if(r2 == t2){
+				if(Riga == ((Uguali==3 && Uguali2!=2) || (Uguali2==3 && Uguali!=2))){
 					Guad = Puntata*6;
 				}else{
-					var r3 = Riga;		
-					var t3 = Uguali==4 || Uguali2==4;
-					if(r3 == t3){
+					if(Riga == (Uguali==4 || Uguali2==4)){
 						Guad = Puntata*10;
 						CarteUgualiPlayer = 4;
 					}else{
-						var r4 = Riga;		
-						var t4 = Uguali==5 || Uguali2==5;
-						if(r4 == t4){
+						if(Riga == (Uguali==5 || Uguali2==5)){
 							Guad = Puntata*20;
 							CarteUgualiPlayer = 5;
 						}else{
-							var r5 = Riga;		
-							var t5 = (Uguali==3 && Uguali2==2) || (Uguali==2 && Uguali2==3);
-							if(r5 == t5){
+							if(Riga == ((Uguali==3 && Uguali2==2) || (Uguali==2 && Uguali2==3))){
 								Guad = Puntata*8;
 							}else{
-								var r6 = Riga;		
-								var t6 = Uguali==2 && Uguali2==2;
-								if(r6 == t6){
+								if(Riga == (Uguali==2 && Uguali2==2)){
 									Guad = Puntata*4;
 								}
 							}
