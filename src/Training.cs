@@ -79,7 +79,7 @@ public class Training : MonoBehaviour
 			        {
 						// Parsed before any branch, so every hit needs TestoPunta to hold an
 						// integer, or int.Parse throws.
-						int pointsScore = int.Parse(TestoPunta.text);
+						int punto = int.Parse(TestoPunta.text);
 				        Core2Script.Vincita.color = Color.blue;
 				        Press = true;
 				        string pressed = test.HitTest(ua.position).name;
@@ -125,25 +125,25 @@ public class Training : MonoBehaviour
 					        {
 					        	// Each value test without braces governs only the if right after
 					        	// it.
-					        	if(pointsScore == 10)
+					        	if(punto == 10)
 						        if(transform.position.x == PosizioneXPuntata.x)
 						        {
 						        	Core2Script.Vincita.text = "CLICK ONE MORE TIME FOR +100";
 						        }
 						        
-						        if(pointsScore == 100)
+						        if(punto == 100)
 						        if(transform.position.x == PosizioneXPuntata.x)
 						        {
 						        	Core2Script.Vincita.text = "ONE MORE TIME FOR +1000";
 						        }
 						        
-						        if(pointsScore == 1000)
+						        if(punto == 1000)
 						        if(transform.position.x == PosizioneXPuntata.x)
 						        {
 						        	Core2Script.Vincita.text = "ONE MORE TIME FOR MAX BET +10000";
 						        }
 						        
-						        if(pointsScore == 10000)
+						        if(punto == 10000)
 						        if(transform.position.x == PosizioneXPuntata.x)
 						        {
 						        	Core2Script.Vincita.text = "AND ONE MORE TIME FOR RETURN TO +1";
@@ -151,7 +151,7 @@ public class Training : MonoBehaviour
 						        
 						        // A value of 1 means the multiplier has cycled back, so the
 						        // tutorial moves on to betting.
-						        if(pointsScore == 1)
+						        if(punto == 1)
 						        if(transform.position.x == PosizioneXPuntata.x)
 						        {
 							        transform.position = PosizionePuntata;
