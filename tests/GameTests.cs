@@ -7,10 +7,10 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of ../shared/JOBS.md played through the player's scenes and input, then the rules
-/// they rest on.
+/// What a player does in each scene, played through the player's scenes and input, then the
+/// rules it rests on.
 /// </summary>
-public class JobTests
+public class GameTests
 {
 	private Player player;
 	private string screen;
